@@ -19,6 +19,7 @@ public class Scene {
 	public WindPower wind;
 	public Image ring;
 	public Rigidbody roadProp, walker, police, realCar;
+	public VehicleImpostor impostor;
 	public List<Collider> inTrigger = new List<Collider> ();
 
 	public static Scene Load ()
@@ -71,9 +72,9 @@ public class Scene {
 		s.police = s.Target<MagnetEffect> ("Cop", "PoliceAI");
 		s.realCar = s.Target<MagnetEffect> ("Car", "VehicleArea");
 		s.realCar.gameObject.SetActive (false);
-		VehicleImpostor impostor = s.Target<VehicleImpostor> ("TrafficCar", "Vehicle").GetComponent<VehicleImpostor> ();
-		impostor.newCar = s.realCar.gameObject;
-		impostor.transform.position = new Vector3 { x = 4f, z = 2f };
+		s.impostor = s.Target<VehicleImpostor> ("TrafficCar", "Vehicle").GetComponent<VehicleImpostor> ();
+		s.impostor.newCar = s.realCar.gameObject;
+		s.impostor.transform.position = new Vector3 { x = 4f, z = 2f };
 		s.Run (Step);
 		return s;
 	}

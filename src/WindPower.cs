@@ -194,10 +194,8 @@ public class WindPower : MonoBehaviour {
 	{
 		if (roadPros.Count > 0) {
 			for (int i = 0; i < roadPros.Count; i++) {
-				// RemoveAt inside a forward loop shifts the next item into slot i, so that item is
-				// skipped until the next pass.
 				if (roadPros [i] == null) {
-					roadPros.RemoveAt (i);
+					roadPros.RemoveAt (i--);
 				} else {
 					if (roadPros [i].GetComponent<DestroyRoadProps> ()) {
 						roadPros [i].GetComponent<DestroyRoadProps> ().SetObject (activeState);
@@ -215,12 +213,12 @@ public class WindPower : MonoBehaviour {
 		if (roadPros.Count > 0) {
 			for (int i = 0; i < roadPros.Count; i++) {
 				if (roadPros [i] == null) {
-					roadPros.RemoveAt (i);
+					roadPros.RemoveAt (i--);
 				} else {
 				}
 			}
 			for (int i = 0; i < roadPros.Count; i++) {
-				roadPros.RemoveAt (i);
+				roadPros.RemoveAt (i--);
 			}
 		}
 	}
@@ -229,18 +227,16 @@ public class WindPower : MonoBehaviour {
 		if (pedestrian.Count > 0) {
 			for (int i = 0; i < pedestrian.Count; i++) {
 				if (pedestrian [i] == null) {
-					pedestrian.RemoveAt (i);
+					pedestrian.RemoveAt (i--);
 				} else {
 					if (pedestrian [i].GetComponent<MagnetEffect> () != null) {
 						pedestrian [i].GetComponent<MagnetEffect> ().SetObject (activeState);
 					}
 				}
 			}
-			// Removing at i while counting up removes only every other entry, so part of the list
-			// survives each call.
 			for (int i = 0; i < pedestrian.Count; i++) {
 				
-				pedestrian.RemoveAt (i);
+				pedestrian.RemoveAt (i--);
 			}
 		}
 	}
@@ -249,7 +245,7 @@ public class WindPower : MonoBehaviour {
 		if (aiCar.Count > 0) {
 			for (int i = 0; i < aiCar.Count; i++) {
 				if (aiCar [i] == null) {
-					aiCar.RemoveAt (i);
+					aiCar.RemoveAt (i--);
 				} else {
 					// An impostor is swapped for its real vehicle, and the list slot is replaced
 					// so later passes push the real car.
@@ -281,7 +277,7 @@ public class WindPower : MonoBehaviour {
 		if (policeAi.Count > 0) {
 			for (int i = 0; i < policeAi.Count; i++) {
 				if (policeAi [i] == null) {
-					policeAi.RemoveAt (i);
+					policeAi.RemoveAt (i--);
 				} else {
 					if (policeAi [i].GetComponent<MagnetEffect> () != null) {
 						policeAi [i].GetComponent<MagnetEffect> ().SetObject (activeState);
@@ -295,7 +291,7 @@ public class WindPower : MonoBehaviour {
 		if (policeCar.Count > 0) {
 			for (int i = 0; i < policeCar.Count; i++) {
 				if (policeCar [i] == null) {
-					policeCar.RemoveAt (i);
+					policeCar.RemoveAt (i--);
 				} else {
 					if (policeCar [i].GetComponent<MagnetEffect> () != null) {
 						policeCar [i].GetComponent<MagnetEffect> ().SetObject (activeState);
