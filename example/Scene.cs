@@ -65,6 +65,7 @@ public class Scene {
 		s.wind = Make<WindPower> ("WindPower");
 		Set (s.wind, "circleBar", s.ring = Make<Image> ("CircleBar"));
 		s.ring.fillAmount = 0f;
+		Set (s.wind, "shootDelay", 2f);
 
 		s.roadProp = s.Target<DestroyRoadProps> ("Cone", "RoadProps");
 		s.roadProp.isKinematic = true;

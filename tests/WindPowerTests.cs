@@ -25,6 +25,7 @@ public class WindPowerTests {
 		Assert.All (targets, body => Assert.False (body.useGravity));
 		Assert.All (targets, body => Assert.True (body.velocity.y > 0f));
 		Assert.False (s.impostor.gameObject.activeSelf);
+		Assert.Contains (s.realCar.gameObject, s.wind.aiCar);
 		Assert.Equal (4f, s.realCar.transform.position.x);
 		LetGo (s);
 		Assert.False (s.sound.windSource.isPlaying);
@@ -63,7 +64,7 @@ public class WindPowerTests {
 		Scene s = Scene.Load ();
 		Press (s, Scene.Step);
 		Assert.Equal (1f, s.ring.fillAmount);
-		s.Run (0.5f);
+		s.Run (1f);
 		Assert.Equal (0.5f, s.ring.fillAmount);
 		LetGo (s);
 		Press (s, 1f);
@@ -89,7 +90,7 @@ public class WindPowerTests {
 	public void UntaggedObjectsAndPlainRoadPropsAreNotTaken ()
 	{
 		Scene s = Scene.Load ();
-		Rigidbody bin = s.Target<MagnetEffect> ("Bin", "Untagged");
+		Rigidbody bin = s.Target<DestroyRoadProps> ("Bin", "Untagged");
 		Rigidbody sign = s.Target<MagnetEffect> ("Sign", "RoadProps");
 		Press (s, 1.5f);
 		Assert.True (bin.useGravity);
