@@ -131,8 +131,10 @@ public class WindPower : MonoBehaviour {
 		}
 
 		yield return new WaitForSeconds (0.5f);
-		MainManager.MAIN_MANAGER.soundManager.WindPower (true);
-		StartCoroutine (CheckTrigger ());
+		if (shootOn) {
+			MainManager.MAIN_MANAGER.soundManager.WindPower (true);
+			StartCoroutine (CheckTrigger ());
+		}
 		yield return new WaitForSeconds (1f);
 		Pedestrian.MAIN_PEDESTRIAN.pedState = Pedestrian.cPedState.idle;
 		yield return new WaitForSeconds (2f);
@@ -178,7 +180,7 @@ public class WindPower : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Passing false releases every target; the car, police car and road-prop lists are then
+	/// Passing false releases every target; the car, police car, police AI and road-prop lists are then
 	/// cleared.
 	/// </summary>
 	void AddForce(bool activeState = true)
@@ -283,6 +285,9 @@ public class WindPower : MonoBehaviour {
 						policeAi [i].GetComponent<MagnetEffect> ().SetObject (activeState);
 					}
 				}
+			}
+			if (activeState == false) {
+				policeAi.Clear ();
 			}
 		}
 	}

@@ -76,6 +76,30 @@ public class WindPowerTests {
 	}
 
 	[Fact]
+	public void ATapShorterThanTheWindUpLeavesNoWindAfterRelease ()
+	{
+		Scene s = Scene.Load ();
+		Press (s, Scene.Step);
+		LetGo (s);
+		s.Run (1f);
+		Assert.False (s.sound.windSource.isPlaying);
+		Assert.True (s.police.useGravity);
+	}
+
+	[Fact]
+	public void APoliceAIOutOfTheTriggerIsNotTakenByTheNextUse ()
+	{
+		Scene s = Scene.Load ();
+		Press (s, 1f);
+		LetGo (s);
+		s.inTrigger.Remove (s.police.GetComponent<Collider> ());
+		s.Run (1f);
+		Press (s, 1f);
+		Assert.False (s.walker.useGravity);
+		Assert.True (s.police.useGravity);
+	}
+
+	[Fact]
 	public void NoWindFromAVehicle ()
 	{
 		Scene s = Scene.Load ();
