@@ -252,7 +252,7 @@ public class WindPower : MonoBehaviour {
 					// An impostor is swapped for its real vehicle, and the list slot is replaced
 					// so later passes push the real car.
 					if (aiCar [i].tag == "Vehicle") {
-						CRPC.VehicleImpostor veh = aiCar [i].GetComponent<CRPC.VehicleImpostor> ();
+						VehicleImpostor veh = aiCar [i].GetComponent<VehicleImpostor> ();
 						if (veh) {
 							veh.AddWindPower ();
 							MagnetEffect mag = veh.newCar.GetComponent<MagnetEffect> ();
