@@ -130,7 +130,7 @@ public class WindPower : MonoBehaviour {
 			animValue = 1f;
 		}
 
-		yield return new WaitForSeconds (0.5f);
+		yield return new WaitForSeconds (triggerCheckDelay);
 		if (shootOn) {
 			MainManager.MAIN_MANAGER.soundManager.WindPower (true);
 			StartCoroutine (CheckTrigger ());
